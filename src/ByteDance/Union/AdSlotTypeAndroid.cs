@@ -1,0 +1,36 @@
+using System;
+
+namespace ByteDance.Union
+{
+    internal static class AdSlotTypeAndroid
+    {
+        /// <summary>
+        /// Maps each slot type to the integer the Android SDK expects; 6 is never returned. Any
+        /// unmapped value throws NotSupportedException.
+        /// </summary>
+        public static int ToAndroid(this AdSlotType type)
+        {
+            switch (type)
+            {
+                case AdSlotType.Banner:
+                    return 1;
+                case AdSlotType.InteractionAd:
+                    return 2;
+                case AdSlotType.Splash:
+                    return 3;
+                case AdSlotType.CachedSplash:
+                    return 4;
+                case AdSlotType.Feed:
+                    return 5;
+                case AdSlotType.RewardVideo:
+                    return 7;
+                case AdSlotType.FullScreenVideo:
+                    return 8;
+                case AdSlotType.DrawFeed:
+                    return 9;
+            }
+
+            throw new NotSupportedException($"Unknown AdSlotType: {type}");
+        }
+    }
+}
