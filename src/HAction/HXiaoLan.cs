@@ -1,5 +1,4 @@
 using DG.Tweening;
-using Part2;
 using UnityEngine;
 using UnityEngine.UI;
 

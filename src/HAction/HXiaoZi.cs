@@ -1,4 +1,3 @@
-using Part2;
 using DG.Tweening;
 using UnityEngine;
 using UnityEngine.UI;
