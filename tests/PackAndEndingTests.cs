@@ -22,6 +22,12 @@ public class PackAndEndingTests
         level.Drop(107, "XiaoFen");
         Assert.True(level.On("XiaoFenWatch") && !level.On("XiaoFen"));
         Assert.False(level.Holds(107));
+
+        // 107 repeats: a second watch acts again.
+        level.Obj("XiaoFen").SetActive(true);
+        level.Obj("XiaoFenWatch").SetActive(false);
+        level.Drop(107, "XiaoFen");
+        Assert.True(level.On("XiaoFenWatch") && !level.Holds(107));
     }
 
     [Fact]
