@@ -46,11 +46,11 @@ namespace UnityEngine
         {
             if (obj)
             {
-                obj.OnDestroy();
+                obj.MarkDestroyed();
             }
         }
 
-        internal virtual void OnDestroy()
+        internal virtual void MarkDestroyed()
         {
             destroyed = true;
         }
@@ -121,20 +121,20 @@ namespace UnityEngine
             }
         }
 
-        internal override void OnDestroy()
+        internal override void MarkDestroyed()
         {
-            base.OnDestroy();
+            base.MarkDestroyed();
             if (!ReferenceEquals(transform.parent, null))
             {
                 transform.parent.children.Remove(transform);
             }
             foreach (Component component in components)
             {
-                component.OnDestroy();
+                component.MarkDestroyed();
             }
             foreach (Transform child in transform.children.ToArray())
             {
-                child.gameObject.OnDestroy();
+                child.gameObject.MarkDestroyed();
             }
         }
     }
