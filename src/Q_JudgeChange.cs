@@ -11,10 +11,15 @@ public class Q_JudgeChange : BaseProp
     }
     /// <summary>
     /// The checks run in order, so the first match wins. Each case is a 1-second delayed ending
-    /// picked by who holds the sword and the static isChange flag.
+    /// picked by who holds the sword and the static isChange flag. Ignored while input is locked
+    /// or an ending is already on its way.
     /// </summary>
     public void Endding()
     {
+        if (!UIGameManager.Instance.isGameStart || IsInvoking())
+        {
+            return;
+        }
         // When "xiaohuang" is active, none of the branches match and the button does nothing.
         if(GetObj("xiaolanjian").activeSelf&&!GetObj("xiaohuang").activeSelf&& Q_jumpXiaohongmao.isChange)
         {

@@ -1,3 +1,4 @@
+using System.Text.RegularExpressions;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -296,10 +297,15 @@ public class StoryTests
             Assert.True(level.On("black") && !level.manager.isGameStart);
             level.Run(0.5f);
             Assert.True(!level.On("black") && level.manager.isGameStart);
-            level.Obj("rightButton").GetComponent<Button>().onClick.Invoke();
+            Button button = level.Obj("rightButton").GetComponent<Button>();
+            button.onClick.Invoke();
+            level.Run(0.5f);
+            button.onClick.Invoke();
             level.Run(2.1f);
             Assert.True(level.Won && level.On("heibaohong"));
-            Assert.Contains("男主害怕抱女主", level.Output);
+            button.onClick.Invoke();
+            level.Run(2.1f);
+            Assert.Single(Regex.Matches(level.Output, "男主害怕抱女主"));
         }
         using (Level level = Zombie())
         {

@@ -179,6 +179,11 @@ namespace UnityEngine
             PlayerLoop.Invoke(this, methodName, time);
         }
 
+        public bool IsInvoking()
+        {
+            return PlayerLoop.IsInvoking(this);
+        }
+
         public Coroutine StartCoroutine(IEnumerator routine)
         {
             return PlayerLoop.StartCoroutine(this, routine);

@@ -116,6 +116,11 @@ namespace UnityEngine
             Step(r);
         }
 
+        internal static bool IsInvoking(MonoBehaviour owner)
+        {
+            return routines.Exists(r => r.owner == owner && r.isInvoke);
+        }
+
         private static IEnumerator Invoking(MonoBehaviour owner, MethodInfo method, float time)
         {
             yield return new WaitForSeconds(time);
