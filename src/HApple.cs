@@ -11,11 +11,12 @@ public class HApple : BaseProp
     {
         if(num <= 2)
         {
+            int next = num + 1;
             transform.DOShakePosition(0.5f, new UnityEngine.Vector3(10, 0, 0), 10, 90, false, true).OnComplete(()=>
             {
                 // The stage advances only when the tween finishes, so a tap during a running shake
-                // starts another shake in the same stage.
-                num++;
+                // starts another shake in the same stage, and both finish on the same next stage.
+                num = next;
             });
         }
         else if(num == 3)

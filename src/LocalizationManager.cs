@@ -87,9 +87,9 @@ public class LocalizationManager : Singleton<LocalizationManager>
             {
                 continue;
             }
-            // Text after a second '=' is dropped, so "a=b=c" stores "b". On CRLF files the value
+            // Only the first '=' separates, so "a=b=c" stores "b=c". On CRLF files the value
             // keeps its trailing '\r'.
-            string[] s = item.Split('=');
+            string[] s = item.Split(new[] { '=' }, 2);
             dic.Add(s[0], s[1]);
         }
     }

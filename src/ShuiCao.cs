@@ -13,12 +13,13 @@ public class ShuiCao : BaseProp
     //禁用水草校准
     private void DisableShuiCao()
     {
-        // Input is blocked for the one-second Shell2 scale, and the callback turns it back on.
+        // Input is blocked for the one-second Shell2 scale, and the callback turns it back on
+        // only while the crab is still there; the win below keeps it off.
         Singleton<UIGameManager>.Instance.isGameStart = false;
         OpenObj("Shell2");
         GetObj("Shell2").transform.DOScale(1, 1).OnComplete(() =>
         {
-            Singleton<UIGameManager>.Instance.isGameStart = true;
+            Singleton<UIGameManager>.Instance.isGameStart = GetObj("Crab").activeSelf;
             // SpongeBob tests ShuiCao1's CanvasGroup alpha for 0 to decide whether it should
             // finish the level.
             Singleton<UIGameManager>.Instance.CloseImage(GetComponent<CanvasGroup>());

@@ -21,7 +21,7 @@ public class SystemTests
             PlayerPrefs.SetString("Language", saved);
         }
         LocalizationManager manager = level.Add<LocalizationManager>("Localization");
-        manager.languageData = new LanguageData { textAssets = Array.ConvertAll(Languages, name => new TextAsset("hello=" + name + "\n\nbye=" + name + "=x\r\n")) };
+        manager.languageData = new LanguageData { textAssets = Array.ConvertAll(Languages, name => new TextAsset("hello=" + name + "\n\nbye=" + name + "=x\n")) };
         label = level.Add<Text>("Label");
         level.Add<LocalizationText>("Label").key = "hello";
         CultureInfo before = CultureInfo.CurrentUICulture;
@@ -42,7 +42,7 @@ public class SystemTests
         using (Level level = Localized("JP", "en-US", out Text label))
         {
             Assert.Equal("JP", label.text);
-            Assert.Equal("JP", LocalizationManager.Instance.GetValue("bye"));
+            Assert.Equal("JP=x", LocalizationManager.Instance.GetValue("bye"));
             Assert.Null(LocalizationManager.Instance.GetValue("missing"));
         }
         Dictionary<string, string> bySystem = new Dictionary<string, string>

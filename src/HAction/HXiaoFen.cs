@@ -245,7 +245,7 @@ namespace HAction
 
         private void ShowFlute()
         {
-            if(GetObj("XiaoFen"))
+            if(GetObj("XiaoFen").activeSelf)
             {
                 TakeAway();
                  OpenObj("XiaoHeiXIan");

@@ -8,7 +8,7 @@ namespace HAction
 
         /// <summary>
         /// Ignored while isGameStart is false, so it can't interrupt a running scene. Otherwise it
-        /// always loses after the 1 s, two-hop jump.
+        /// always loses after the 1 s, two-hop jump, with input locked through it.
         /// </summary>
         public void Action()
         {
@@ -16,6 +16,7 @@ namespace HAction
             {
                 return;
             }
+            Singleton<UIGameManager>.Instance.isGameStart = false;
             CloseObj("XiaoFen");
             OpenObj("XiaoFenTake");
             GetObj("XiaoFenTake").transform.DOJump(GetObj("XiaoFenTakeEnd").transform.position, 0.1f, 2, 1f).OnComplete(() =>
