@@ -20,7 +20,7 @@ public class Hellyfish : BaseProp
         OpenObj("SpongeBob");
         // Walks to the SpongeBob2 marker over 2 seconds, then swaps the moving copy for the one
         // placed there.
-        GetObj("SpongeBob").transform.transform.DOMove(GetObj("SpongeBob2").transform.position, 2).OnComplete(() =>
+        GetObj("SpongeBob").transform.DOMove(GetObj("SpongeBob2").transform.position, 2).OnComplete(() =>
         {
 
 
@@ -51,7 +51,7 @@ public class Hellyfish : BaseProp
             UIGameManager.Instance.isGameStart = false;
             if (GetObj("SpongeBob3").activeSelf)
             {
-                GetObj("SpongeBob3").transform.transform.DOMove(GetObj("SpongeBobRightEnd").transform.position, 2).OnComplete(() =>
+                GetObj("SpongeBob3").transform.DOMove(GetObj("SpongeBobRightEnd").transform.position, 2).OnComplete(() =>
                 {
 
                     CloseObj("SpongeBob3");
@@ -60,7 +60,7 @@ public class Hellyfish : BaseProp
             }
             else if (GetObj("SpongeBob4").GetComponent<Image>().enabled)
             {
-                GetObj("SpongeBob4").transform.transform.DOMove(GetObj("SpongeBobRightEnd").transform.position, 2).OnComplete(() =>
+                GetObj("SpongeBob4").transform.DOMove(GetObj("SpongeBobRightEnd").transform.position, 2).OnComplete(() =>
                 {
 
                     CloseObj("SpongeBob4");
