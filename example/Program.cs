@@ -1,4 +1,4 @@
-// The start: does the engine's part for the tutorial level (job J3), as Unity would with its scene
+// The start: does the engine's part for the tutorial level, as Unity would with its scene
 // file. It builds the level's objects inactive, fills their fields, wakes them, then plays the
 // level as a player would, printing after each step which objects the game showed (+) or hid (-).
 // The ending's name and the opened URL are printed by the game and the engine stand-in.

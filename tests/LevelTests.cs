@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>One test a level's job: the win path, then the losses, each from a fresh level.</summary>
+/// <summary>One test a level: the win path, then the losses, each from a fresh level.</summary>
 public class LevelTests
 {
     private static Level Bike()

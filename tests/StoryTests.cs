@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The story levels: one test a job, the win path, then the losses.</summary>
+/// <summary>The story levels: one test a level, the win path, then the losses.</summary>
 public class StoryTests
 {
     private static Level SnowWhite()

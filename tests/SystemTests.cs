@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 using UnityEngine.UI;
 using Xunit;
 
-/// <summary>The jobs outside the levels: language, scenes, paths, sound, assets and the ad SDK.</summary>
+/// <summary>What the game does outside the levels: language, scenes, paths, sound, assets and the ad SDK.</summary>
 public class SystemTests
 {
     private static readonly string[] Languages = { "CN", "CT", "EN", "JP", "KR" };
